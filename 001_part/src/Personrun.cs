@@ -1,0 +1,63 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using SWS;
+public class Personrun : MonoBehaviour
+{
+	public GameObject player;
+	private Animator _Animator;
+	private bool _checked = true;
+    public GameObject ragdoll;
+	public int sex;
+
+    void Start () {
+		_Animator=gameObject.GetComponent<Animator>();
+	
+	}
+	
+	void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "Player" && _checked)
+        {_checked = false;
+         player.transform.GetComponent<Animator>().SetBool("attack", true);
+         ragdoll.SetActive(true);
+         if (sex == 0)
+         {
+             SoundManager.Instance.deathvoiceFemale();
+                }
+                else
+                {
+                    SoundManager.Instance.deathvoice();
+                }
+                StartCoroutine(wait());
+         }
+    }
+        void Update ()
+    {
+       if(player)
+		{
+			 float dis=Vector3.Distance(player.transform.position,this.transform.position);
+			if(dis<15f)
+			  {
+			      this.transform.gameObject.GetComponent<splineMove>().speed=5;
+                _Animator.SetBool("walk",false);
+                _Animator.SetBool("run",true);
+              }
+            else if(dis>15)
+			{
+                    this.transform.GetComponent<splineMove>().speed=2;
+                 _Animator.SetBool("run",false);
+                _Animator.SetBool("walk",true);
+				
+			}
+			
+		}
+       
+    }
+	 IEnumerator wait()
+     {  
+        yield return new WaitForSeconds(0.2f);
+        player.transform.GetComponent<Animator>().SetBool("attack", false);
+        this.gameObject.SetActive(false);
+    }
+}

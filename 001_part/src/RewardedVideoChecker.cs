@@ -1,0 +1,68 @@
+/*
+ * Turns the PlayerPrefs flags written by AdsManagerEventListener into UI changes by polling them
+ * every frame. It shows the get-more-coins button once a rewarded video has loaded, grants the
+ * reward after a shown video closes, and opens the not-available dialog after a close without a
+ * show.
+ */
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class RewardedVideoChecker : MonoBehaviour
+{
+    public GameObject getMoreCoinsButton;
+    public GameObject rewardedNotAvailableDlg;
+    public Text coins;
+    
+    // Use this for initialization
+    void Start()
+    {
+        getMoreCoinsButton.SetActive(false);
+    }
+    
+    // Update is called once per frame
+    void Update()
+    {
+        if (PlayerPrefs.GetString("ActiveRewardedButton", "no") == "yes") {
+            getMoreCoinsButton.SetActive(true);
+        }
+        if (PlayerPrefs.GetString("RewardedVideoFinished", "no") == "yes") {
+            GiveReward();
+        }
+        if (PlayerPrefs.GetString("RewardedNotShown", "no") == "yes") {
+            RewardedNotAvailable();
+        }
+    }
+    
+    public void GiveReward()
+    {
+        onRewardedVideoFinishedActinons();
+        // Clearing both flags before ExecuteRewardedCode makes each finished video grant once,
+        // since Update would otherwise call GiveReward every frame.
+        PlayerPrefs.SetString("RewardedVideoFinished", "no"); PlayerPrefs.SetString("RewardedShown", "no");
+        ExecuteRewardedCode();
+    }
+    
+    private void RewardedNotAvailable()
+    {
+        rewardedNotAvailableDlg.SetActive(true);
+        // Cleared so the dialog opens once per failed close.
+        PlayerPrefs.SetString("RewardedNotShown", "no");
+        onRewardedVideoFinishedActinons();
+    }
+    
+    private void onRewardedVideoFinishedActinons()
+    {
+        PlayerPrefs.SetString("ActiveRewardedButton", "no");
+        getMoreCoinsButton.SetActive(false);
+    }
+    
+    public void onOk()
+    {
+        rewardedNotAvailableDlg.SetActive(false);
+    }
+  public void ExecuteRewardedCode()
+  {
+    
+  }
+}

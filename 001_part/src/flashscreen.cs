@@ -1,0 +1,70 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class flashscreen : MonoBehaviour
+{
+    public Image[] _image;
+    Color _color;
+    float tempcolor;
+    public float speed;
+    float wait;
+    public Text[] _text;
+    Color text;
+    float temptext;
+    // Start is called before the first frame update
+    void Start()
+    {
+        for (int i = 0; i < _image.Length; i++)
+        {
+            _color = _image[i].color;
+        }
+        for (int i = 0; i < _text.Length; i++)
+        {
+            text = _text[i].color;
+        }
+        wait = speed* 0f;
+        StartCoroutine(wait22());
+        StartCoroutine(wait2());
+        
+    }
+    IEnumerator wait22()
+    {
+
+        for (int j = 0; j < _image.Length; j++)
+        {
+            if (_image[j].color.a >= 0f)
+            {
+                tempcolor = _color.a;
+                _color.a -= 0.01f;
+                _image[j].color = _color;
+                yield return new WaitForSeconds(wait);
+                StartCoroutine(wait22());
+                
+            }
+        }
+    }
+    IEnumerator wait2()
+    {
+
+        for (int j = 0; j < _text.Length; j++)
+        {
+            if (_text[j].color.a >= 0f)
+            {
+                temptext = text.a;
+                text.a -= 0.01f;
+                _text[j].color = text;
+                yield return new WaitForSeconds(wait);
+                StartCoroutine(wait2());
+
+            }
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public partial class CubeFollower : MonoBehaviour {
+    public virtual void Update() {
+        if ((cube).gameObject == null) return;
+        this.transform.position = cube.position;
+    }
+    public virtual void OnTriggerEnter() {
+    }
+    public virtual void OnTriggerExit() {
+    }
+    public virtual void Main() {
+    }
+}
