@@ -3,6 +3,7 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class CubeFollower : MonoBehaviour {
+    public Transform cube;
     public virtual void Update() {
         if ((cube).gameObject == null) return;
         this.transform.position = cube.position;
