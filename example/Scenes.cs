@@ -85,6 +85,7 @@ public static class Scenes
         m.rewarded.getMoreCoinsButton = new GameObject("GetMoreCoins");
         m.rewarded.rewardedNotAvailableDlg = Inactive("RewardedNotAvailable");
         m.rewarded.coins = new GameObject("Coins").AddComponent<Text>();
+        m.rewarded.rewardAmount = 50;
         go.SetActive(true);
         return m;
     }

@@ -509,17 +509,17 @@ public class CountSelection : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("LevelNo") == 9)
         {
-            _objectiveImage[0].GetComponent<Image>().sprite = roadsigns;
-            _objectiveImage[1].GetComponent<Image>().sprite = roadbarrier;
+            _objectiveImage[0].GetComponent<Image>().sprite = roadbarrier;
+            _objectiveImage[1].GetComponent<Image>().sprite = roadsigns;
             _objectiveImage[2].GetComponent<Image>().sprite = cones;
-            objectiveText[0].text = (roadsignscount + "/" + 7).ToString();
-            objectiveText[1].text = (roadbarriercount + "/" + 8).ToString();
+            objectiveText[0].text = (roadbarriercount + "/" + 7).ToString();
+            objectiveText[1].text = (roadsignscount + "/" + 8).ToString();
             objectiveText[2].text = (conescount + "/" + 8).ToString();
-            dialogueImage[0].GetComponent<Image>().sprite = roadsigns;
-            dialogueImage[1].GetComponent<Image>().sprite = roadbarrier;
+            dialogueImage[0].GetComponent<Image>().sprite = roadbarrier;
+            dialogueImage[1].GetComponent<Image>().sprite = roadsigns;
             dialogueImage[2].GetComponent<Image>().sprite = cones;
-            dialogueText[0].text = (roadsignscount + "/" + 7).ToString();
-            dialogueText[1].text = (roadbarriercount + "/" + 8).ToString();
+            dialogueText[0].text = (roadbarriercount + "/" + 7).ToString();
+            dialogueText[1].text = (roadsignscount + "/" + 8).ToString();
             dialogueText[2].text = (conescount + "/" + 8).ToString();
         }if (PlayerPrefs.GetInt("LevelNo") == 10)
         {

@@ -80,6 +80,7 @@ public class GameController : MonoBehaviour
 			instructiondlg.SetActive(false);
 			joystick.GetComponent<Image>().enabled=true;
 			joystick.transform.GetChild(0).GetComponent<Image>().enabled=true;
+			StartCoroutine(startScreaming());
      
     }
     public void OnPause()

@@ -13,11 +13,13 @@ public class RewardedVideoChecker : MonoBehaviour
     public GameObject getMoreCoinsButton;
     public GameObject rewardedNotAvailableDlg;
     public Text coins;
+    public int rewardAmount;
     
     // Use this for initialization
     void Start()
     {
         getMoreCoinsButton.SetActive(false);
+        coins.text = PlayerPrefs.GetInt("Coins").ToString();
     }
     
     // Update is called once per frame
@@ -63,6 +65,7 @@ public class RewardedVideoChecker : MonoBehaviour
     }
   public void ExecuteRewardedCode()
   {
-    
+    PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + rewardAmount);
+    coins.text = PlayerPrefs.GetInt("Coins").ToString();
   }
 }

@@ -129,9 +129,9 @@ public class obstacles : MonoBehaviour {
 		} 
 	void levelsscenario()
 	{
-	  int lvlchk=PlayerPrefs.GetInt("LeveNo");
+	  int lvlchk=PlayerPrefs.GetInt("LevelNo");
                // level1
-     if(PlayerPrefs.GetInt("LeveNo")==1)
+     if(PlayerPrefs.GetInt("LevelNo")==1)
 	 {
 		 if(cars.carcount>=4 && barrircount>=3 && streetlightscount>=4)
 		   {
@@ -139,7 +139,7 @@ public class obstacles : MonoBehaviour {
 		   }
 	 }
                // level2
-       if(PlayerPrefs.GetInt("LeveNo")==2)
+       if(PlayerPrefs.GetInt("LevelNo")==2)
 	 {
 		 if(conescount>=8 && roadsignscount>=4 && billboardcount>=2)
 		   {
@@ -147,7 +147,7 @@ public class obstacles : MonoBehaviour {
 		   }
 	 }
               // level3
-        if(PlayerPrefs.GetInt("LeveNo")==3)
+        if(PlayerPrefs.GetInt("LevelNo")==3)
 	 {
 		 if(roadsignscount >=8 && signalscount>=3 && billboardcount >=1)
 		   {
@@ -156,7 +156,7 @@ public class obstacles : MonoBehaviour {
 	 }
 
               // level4
-       if(PlayerPrefs.GetInt("LeveNo")==4)
+       if(PlayerPrefs.GetInt("LevelNo")==4)
 	 {
 		 if(trashcancount >=4 && roadsignscount>=10 && phoneboothcount >=2)
 		   {
@@ -165,7 +165,7 @@ public class obstacles : MonoBehaviour {
 	 }
 
 			// level5
-       if(PlayerPrefs.GetInt("LeveNo")==5)
+       if(PlayerPrefs.GetInt("LevelNo")==5)
 	 {
 		 if(billboardcount >=3 && cars.carcount>=5 && dumpstercount>=1)
 		   {
@@ -174,7 +174,7 @@ public class obstacles : MonoBehaviour {
 	 }
 
              // level6
-       if(PlayerPrefs.GetInt("LeveNo")==6)
+       if(PlayerPrefs.GetInt("LevelNo")==6)
 	 {
 		 if(conescount >=10 && phoneboothcount>=3 && streetlightscount >=4)
 		   {
@@ -183,7 +183,7 @@ public class obstacles : MonoBehaviour {
 	 }
 
             // level7
-       if(PlayerPrefs.GetInt("LeveNo")==7)
+       if(PlayerPrefs.GetInt("LevelNo")==7)
 	 {
 		 if(roadsignscount>=10 && signalscount >=4 && cars.carcount >=6)
 		   {
@@ -191,7 +191,7 @@ public class obstacles : MonoBehaviour {
 		   }
 	 }
              // level8
-        if(PlayerPrefs.GetInt("LeveNo")==8)
+        if(PlayerPrefs.GetInt("LevelNo")==8)
 	 {
 		 if(phoneboothcount >=6 && conescount >= 12 && barrircount >= 6)
 		   {
@@ -199,7 +199,7 @@ public class obstacles : MonoBehaviour {
 		   }
 	 }
              // level9
-       if(PlayerPrefs.GetInt("LeveNo")==9)
+       if(PlayerPrefs.GetInt("LevelNo")==9)
 	 {
 		 if(cars.carcount >=8 && signalscount>=4 && dumpstercount>=4)
 		   {
@@ -207,7 +207,7 @@ public class obstacles : MonoBehaviour {
 		   }
 	 }
             // level10
-       if(PlayerPrefs.GetInt("LeveNo")==10)
+       if(PlayerPrefs.GetInt("LevelNo")==10)
 	 {
 		 if(trashcancount>=7 && phoneboothcount >=5 && barrircount >=9)
 		   {
@@ -215,7 +215,7 @@ public class obstacles : MonoBehaviour {
 		   }
 	 }
            // level11
-       if(PlayerPrefs.GetInt("LeveNo")==11)
+       if(PlayerPrefs.GetInt("LevelNo")==11)
 	 {
 		 if(conescount >=10 && roadsignscount >=3 && streetlightscount >= 10)
 		   {
@@ -224,7 +224,7 @@ public class obstacles : MonoBehaviour {
 	 }
 
            // level12
-       if(PlayerPrefs.GetInt("LeveNo")==12)
+       if(PlayerPrefs.GetInt("LevelNo")==12)
 	 {
 		 if(barrircount>=10 && signalscount >=4 && trashcancount >=8)
 		   {
@@ -233,7 +233,7 @@ public class obstacles : MonoBehaviour {
 	 }
 
             // level13
-        if(PlayerPrefs.GetInt("LeveNo")==13)
+        if(PlayerPrefs.GetInt("LevelNo")==13)
 	 {
 		 if(cars.carcount >=8 && conescount>=14 && roadsignscount >= 10)
 		   {
@@ -241,7 +241,7 @@ public class obstacles : MonoBehaviour {
 		   }
 	 }
            // level14
-        if(PlayerPrefs.GetInt("LeveNo")==14)
+        if(PlayerPrefs.GetInt("LevelNo")==14)
 	 {
 		 if(streetlightscount >=10 && conescount>=16 && dumpstercount >=7)
 		   {
@@ -249,7 +249,7 @@ public class obstacles : MonoBehaviour {
 		   }
 	 }
            // level15
-       if(PlayerPrefs.GetInt("LeveNo")==15)
+       if(PlayerPrefs.GetInt("LevelNo")==15)
 	 {
 		 if(phoneboothcount >=6 && streetlightscount >=8 && cars.carcount>=10)
 		   {
