@@ -44,7 +44,7 @@ public static class Scenes
     {
         var go = Inactive("Boot");
         var b = new Boot();
-        var music = go.AddComponent<AudioSource>();
+        go.AddComponent<AudioSource>(); // the music source that SoundManager.Awake takes
         b.sound = go.AddComponent<SoundManager>();
         b.sound.secondAudioSource = go.AddComponent<AudioSource>();
         b.sound.sfxAudioSource = go.AddComponent<AudioSource>();
