@@ -152,7 +152,7 @@ public static class Scenes
         return p;
     }
 
-    static GameObject Inactive(string name)
+    public static GameObject Inactive(string name)
     {
         var go = new GameObject(name);
         go.SetActive(false);

@@ -20,7 +20,7 @@ public class BezierTests : EngineTest
     public void LineRenderDrawsTheThreePointCurveWhenEnabled()
     {
         var curve = Curve(new Vector3(0, 0, 0), new Vector3(1, 2, 0), new Vector3(2, 0, 0));
-        var go = Inactive("line");
+        var go = Scenes.Inactive("line");
         var line = go.AddComponent<LineRenderer>();
         var render = go.AddComponent<Cyvotor_BezierCurveLineRender>();
         render.bezierCurve = curve;
@@ -49,7 +49,7 @@ public class BezierTests : EngineTest
     public void LineRenderRedrawsWhenItsObjectMoves()
     {
         var curve = Curve(new Vector3(0, 0, 0), new Vector3(2, 0, 0));
-        var go = Inactive("line");
+        var go = Scenes.Inactive("line");
         var line = go.AddComponent<LineRenderer>();
         go.AddComponent<Cyvotor_BezierCurveLineRender>().bezierCurve = curve;
         go.SetActive(true);

@@ -48,11 +48,4 @@ public abstract class EngineTest
         finally { Console.SetOut(old); }
         return captured.ToString();
     }
-
-    protected static GameObject Inactive(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
 }

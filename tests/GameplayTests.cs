@@ -130,7 +130,7 @@ public class GameplayTests : EngineTest
         {
             PlayerPrefs.SetInt("LevelNo", level);
             PlayerPrefs.SetInt("UnlockLevels", unlocked);
-            Inactive("LevelComplete").AddComponent<Nextlevelunlock>().gameObject.SetActive(true);
+            Scenes.Inactive("LevelComplete").AddComponent<Nextlevelunlock>().gameObject.SetActive(true);
             Engine.Frame();
             Assert.Equal(after, PlayerPrefs.GetInt("UnlockLevels"));
         }
@@ -155,11 +155,11 @@ public class GameplayTests : EngineTest
         var player = new GameObject("Player") { tag = "Player" };
         player.AddComponent<Animator>();
         var collider = player.AddComponent<Collider>();
-        var panel = Inactive("LevelComplete");
+        var panel = Scenes.Inactive("LevelComplete");
         var hits = new List<GameObject>();
         foreach (var tag in new[] { "car", "car", "car", "car", "barrier", "barrier", "barrier", "streetlights", "streetlights", "streetlights", "streetlights" })
         {
-            var go = Inactive(tag);
+            var go = Scenes.Inactive(tag);
             go.tag = tag;
             if (tag == "car") go.AddComponent<cars>().countext = go.AddComponent<Text>();
             else

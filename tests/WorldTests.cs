@@ -13,12 +13,12 @@ public class WorldTests : EngineTest
         var attack = player.AddComponent<Animator>();
         Personrun Person(int sex)
         {
-            var go = Inactive("person");
+            var go = Scenes.Inactive("person");
             var animator = go.AddComponent<Animator>();
             go.AddComponent<splineMove>();
             var p = go.AddComponent<Personrun>();
             p.player = player;
-            p.ragdoll = Inactive("ragdoll");
+            p.ragdoll = Scenes.Inactive("ragdoll");
             p.sex = sex;
             go.SetActive(true);
             return p;
@@ -48,14 +48,14 @@ public class WorldTests : EngineTest
         var player = new GameObject("Player");
         var animator = player.AddComponent<Animator>();
         var person = new GameObject("person");
-        var go = Inactive("ragdoll");
+        var go = Scenes.Inactive("ragdoll");
         go.transform.SetParent(person.transform);
         var body = go.AddComponent<Rigidbody>();
         body.isKinematic = true;
         var ragdoll = go.AddComponent<deathpersonoff>();
         ragdoll.player = player;
         ragdoll.maincamera1 = new GameObject("MainCamera");
-        ragdoll.secondcamera = Inactive("SecondCamera");
+        ragdoll.secondcamera = Scenes.Inactive("SecondCamera");
         go.SetActive(true);
         Engine.Frame();
         Assert.True(animator.GetBool("personattack") && ragdoll.secondcamera.activeSelf && !ragdoll.maincamera1.activeSelf);
@@ -71,7 +71,7 @@ public class WorldTests : EngineTest
 
     static GameObject Walker()
     {
-        var go = Inactive("Player");
+        var go = Scenes.Inactive("Player");
         go.AddComponent<CharacterController>();
         go.AddComponent<Animator>();
         go.AddComponent<MovePlayer>();
@@ -139,7 +139,7 @@ public class WorldTests : EngineTest
         Text text;
         MonoBehaviour Splash<T>(float alpha) where T : MonoBehaviour, new()
         {
-            var go = Inactive("splash");
+            var go = Scenes.Inactive("splash");
             image = go.AddComponent<Image>();
             text = go.AddComponent<Text>();
             image.color = text.color = new Color(1, 1, 1, alpha);
