@@ -101,7 +101,7 @@ public class GameplayTests : EngineTest
     {
         var play = Play(1, "car", "car", "cones", "cones", "signals", "signals");
         play.game.Ok();
-        Scenes.boot.sound.StartGamePlaySound();
+        Assert.True(Scenes.boot.sound.secondAudioSource.isPlaying);
         var car = play.props[0];
         Smash(play, car);
         Assert.False(car.GetComponent<Rigidbody>().isKinematic);
@@ -117,7 +117,7 @@ public class GameplayTests : EngineTest
         Assert.False(play.count.levelComplete.activeSelf);
         var shown = Output(() => Engine.Run(0.2f));
         Assert.True(play.count.levelComplete.activeSelf);
-        Assert.False(Scenes.boot.sound.audio_source.isPlaying);
+        Assert.False(Scenes.boot.sound.secondAudioSource.isPlaying);
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("MoPub: interstitial", shown);
         Assert.Equal(2, PlayerPrefs.GetInt("UnlockLevels"));

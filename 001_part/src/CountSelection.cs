@@ -617,7 +617,7 @@ public class CountSelection : MonoBehaviour
         yield return new WaitForSeconds(1f);
         levelComplete.SetActive(true);
 
-        SoundManager.Instance.StopGamePlaySound();
+        SoundManager.Instance.StopSecondGamePlaySound();
         Time.timeScale = 0;
     }
 }
