@@ -25,6 +25,7 @@ public class MenuTests : EngineTest
     {
         StartGame();
         Assert.Equal(1, PlayerPrefs.GetInt("UnlockLevels"));
+        Assert.True(Part(1, 2).activeSelf);
         var menu = Scenes.menu;
         Assert.Equal("", Output(() => { menu.levels.OnLevelSelect(2); Engine.Frame(); }));
         Assert.Same(menu, Scenes.menu);

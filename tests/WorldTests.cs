@@ -130,6 +130,9 @@ public class WorldTests : EngineTest
         cube.position = new Vector3(1, 2, 3);
         Engine.Frame();
         Assert.Equal(cube.position, follower.transform.position);
+        follower.cube = null;
+        Engine.Frame();
+        Assert.Equal(cube.position, follower.transform.position);
     }
 
     [Fact]
@@ -137,15 +140,18 @@ public class WorldTests : EngineTest
     {
         Image image;
         Text text;
+        // Two images and two texts: the fade keeps its pace however many there are.
         MonoBehaviour Splash<T>(float alpha) where T : MonoBehaviour, new()
         {
             var go = Scenes.Inactive("splash");
             image = go.AddComponent<Image>();
             text = go.AddComponent<Text>();
-            image.color = text.color = new Color(1, 1, 1, alpha);
+            var image2 = go.AddComponent<Image>();
+            var text2 = go.AddComponent<Text>();
+            image.color = text.color = image2.color = text2.color = new Color(1, 1, 1, alpha);
             var splash = go.AddComponent<T>();
-            typeof(T).GetField("_image").SetValue(splash, new[] { image });
-            typeof(T).GetField("_text").SetValue(splash, new[] { text });
+            typeof(T).GetField("_image").SetValue(splash, new[] { image2, image });
+            typeof(T).GetField("_text").SetValue(splash, new[] { text2, text });
             go.SetActive(true);
             return splash;
         }
@@ -156,7 +162,9 @@ public class WorldTests : EngineTest
         Assert.True(image.color.a >= 1 && text.color.a >= 1);
 
         Splash<flashscreen>(1);
-        Engine.Run(3);
+        Engine.Run(1);
+        Assert.True(image.color.a > 0.3f && text.color.a > 0.3f);
+        Engine.Run(2);
         Assert.True(image.color.a < 0 && text.color.a < 0);
     }
 

@@ -78,6 +78,7 @@ public class AdsManagerEventListener : MonoBehaviour
 		MoPubManager.onRewardedVideoFailedEvent -= onRewardedVideoFailedEvent;
 		MoPubManager.onRewardedVideoExpiredEvent -= onRewardedVideoExpiredEvent;
 		MoPubManager.onRewardedVideoShownEvent -= onRewardedVideoShownEvent;
+		MoPubManager.onRewardedVideoClickedEvent -= onRewardedVideoClickedEvent;
 		MoPubManager.onRewardedVideoFailedToPlayEvent -= onRewardedVideoFailedToPlayEvent;
 		MoPubManager.onRewardedVideoReceivedRewardEvent -= onRewardedVideoReceivedRewardEvent;
 		MoPubManager.onRewardedVideoClosedEvent -= onRewardedVideoClosedEvent;

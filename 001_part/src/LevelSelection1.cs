@@ -18,6 +18,7 @@ public class LevelSelection1 : MonoBehaviour
 			if(unlockabvel==0)
 			{
 				PlayerPrefs.SetInt("UnlockLevels",1);
+				unlockabvel=1;
 			}
 		for(int i=0;i<unlockabvel;i++)
 		{

@@ -30,7 +30,7 @@ public class MovePlayer : MonoBehaviour {
                 StartCoroutine(falsejump());
             }
             GetComponent<Animator>().SetFloat("walk", CrossPlatformInputManager.GetAxis("Vertical"));
-            if (Input.GetAxis("Vertical")==0)
+            if (CrossPlatformInputManager.GetAxis("Vertical")==0)
             {
                 GetComponent<Animator>().SetFloat("walk", CrossPlatformInputManager.GetAxis("Horizontal"));
             }

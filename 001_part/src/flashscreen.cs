@@ -40,7 +40,7 @@ public class flashscreen : MonoBehaviour
                 _color.a -= 0.01f;
                 _image[j].color = _color;
                 yield return new WaitForSeconds(wait);
-                StartCoroutine(wait22());
+                if (j == _image.Length - 1) StartCoroutine(wait22());
                 
             }
         }
@@ -56,7 +56,7 @@ public class flashscreen : MonoBehaviour
                 text.a -= 0.01f;
                 _text[j].color = text;
                 yield return new WaitForSeconds(wait);
-                StartCoroutine(wait2());
+                if (j == _text.Length - 1) StartCoroutine(wait2());
 
             }
         }

@@ -43,7 +43,7 @@ public class flashscreen1 : MonoBehaviour {
 				_image [i].color = _color;
 				yield return new WaitForSeconds (wait);
 
-				StartCoroutine (wait1 ());
+				if (i == _image.Length - 1) StartCoroutine (wait1 ());
 			}
 		}
 	}
@@ -58,7 +58,7 @@ public class flashscreen1 : MonoBehaviour {
                 _text[i].color = text;
                 yield return new WaitForSeconds(wait);
 
-                StartCoroutine(wait2());
+                if (i == _text.Length - 1) StartCoroutine(wait2());
             }
         }
     }

@@ -5,7 +5,7 @@ using UnityEngine;
 public partial class CubeFollower : MonoBehaviour {
     public Transform cube;
     public virtual void Update() {
-        if ((cube).gameObject == null) return;
+        if (cube == null) return;
         this.transform.position = cube.position;
     }
     public virtual void OnTriggerEnter() {
