@@ -25,8 +25,8 @@ public class AdsManager : MonoBehaviour
     private Dictionary<string, bool> interstatialLoaded = new Dictionary<string, bool>();
     private Dictionary<string, bool> rewardedLoaded = new Dictionary<string, bool>();
 	
-  private int no_of_interstatial_ids;
-  private int no_of_rewarded_ids;
+  private int last_interstatial_id;
+  private int last_rewarded_id;
   /// <summary>
   /// Read from PlayerPrefs 'Banner_id'; nothing here writes that key, so it defaults to 0.
   /// </summary>
@@ -49,8 +49,8 @@ public class AdsManager : MonoBehaviour
 	/// </summary>
 	public void initMopubAdUnits()
 	{
-        no_of_interstatial_ids = interstatial_adunit_array.Length - 1;
-        no_of_rewarded_ids = rewarded_adunit_array.Length - 1;
+        last_interstatial_id = interstatial_adunit_array.Length - 1;
+        last_rewarded_id = rewarded_adunit_array.Length - 1;
         banner_id = PlayerPrefs.GetInt("Banner_id", 0);
 
         foreach (var adUnit in interstatial_adunit_array)
@@ -187,7 +187,7 @@ public class AdsManager : MonoBehaviour
         string interstatial_id_string = interstatial_adunit_array[interstatial_id];
         if (interstatialLoaded[interstatial_id_string]) {
             MoPub.showInterstitialAd(interstatial_id_string);
-            if (interstatial_id >= no_of_interstatial_ids) {
+            if (interstatial_id >= last_interstatial_id) {
                 PlayerPrefs.SetInt("Interstatial_id", 0);
             }
             else {
@@ -223,7 +223,7 @@ public class AdsManager : MonoBehaviour
         string rewarded_id_string = rewarded_adunit_array[rewarded_id];
         if (rewardedLoaded[rewarded_id_string]) {
             MoPub.showRewardedVideo(rewarded_id_string);
-            if (rewarded_id >= no_of_rewarded_ids) {
+            if (rewarded_id >= last_rewarded_id) {
                 PlayerPrefs.SetInt("Rewarded_id", 0);
             }
             else {

@@ -106,9 +106,9 @@ public class GameController : MonoBehaviour
 	public void OnNext()
     {SoundManager.Instance.ButtonSound();
      Time.timeScale=1;
-     int a=PlayerPrefs.GetInt("LevelNo");
-     if(a<15)
-     {PlayerPrefs.SetInt("LevelNo",a+1);}
+     int levelNo=PlayerPrefs.GetInt("LevelNo");
+     if(levelNo<15)
+     {PlayerPrefs.SetInt("LevelNo",levelNo+1);}
      else{PlayerPrefs.SetInt("LevelNo",1);}
      
      loadings.LoadScene("Gameplay");

@@ -11,16 +11,16 @@ public class LevelSelection1 : MonoBehaviour
 	{
 		  loadings=loadings.GetComponent<LevelLoader>();
 			PlayerPrefs.GetInt("LevelNo");
-			int unlockabvel=PlayerPrefs.GetInt("UnlockLevels");
+			int unlockedLevels=PlayerPrefs.GetInt("UnlockLevels");
 			int unlockabvel1=PlayerPrefs.GetInt("UnlockLevels");
-			lastno=unlockabvel;         
+			lastno=unlockedLevels;         
 			
-			if(unlockabvel==0)
+			if(unlockedLevels==0)
 			{
 				PlayerPrefs.SetInt("UnlockLevels",1);
-				unlockabvel=1;
+				unlockedLevels=1;
 			}
-		for(int i=0;i<unlockabvel;i++)
+		for(int i=0;i<unlockedLevels;i++)
 		{
 			Levels.transform.GetChild(i).GetChild(1).gameObject.SetActive(false);
 			Levels.transform.GetChild(i).GetChild(2).gameObject.SetActive(true);

@@ -9,10 +9,10 @@ public class Nextlevelunlock : MonoBehaviour {
      {
        int levelno=PlayerPrefs.GetInt("LevelNo");
               
-       int unlockabvel=PlayerPrefs.GetInt("UnlockLevels");
-       if(levelno==unlockabvel && levelno!=15)
+       int unlockedLevels=PlayerPrefs.GetInt("UnlockLevels");
+       if(levelno==unlockedLevels && levelno!=15)
 	   { 
-				  PlayerPrefs.SetInt("UnlockLevels",unlockabvel+1);
+				  PlayerPrefs.SetInt("UnlockLevels",unlockedLevels+1);
 	   }
 	}
      void Update()

@@ -6,7 +6,7 @@ public class Personrun : MonoBehaviour
 {
 	public GameObject player;
 	private Animator _Animator;
-	private bool _checked = true;
+	private bool _alive = true;
     public GameObject ragdoll;
 	public int sex;
 
@@ -17,8 +17,8 @@ public class Personrun : MonoBehaviour
 	
 	void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.tag == "Player" && _checked)
-        {_checked = false;
+        if (col.gameObject.tag == "Player" && _alive)
+        {_alive = false;
          player.transform.GetComponent<Animator>().SetBool("attack", true);
          ragdoll.SetActive(true);
          if (sex == 0)
@@ -36,14 +36,14 @@ public class Personrun : MonoBehaviour
     {
        if(player)
 		{
-			 float dis=Vector3.Distance(player.transform.position,this.transform.position);
-			if(dis<15f)
+			 float distance=Vector3.Distance(player.transform.position,this.transform.position);
+			if(distance<15f)
 			  {
 			      this.transform.gameObject.GetComponent<splineMove>().speed=5;
                 _Animator.SetBool("walk",false);
                 _Animator.SetBool("run",true);
               }
-            else if(dis>15)
+            else if(distance>15)
 			{
                     this.transform.GetComponent<splineMove>().speed=2;
                  _Animator.SetBool("run",false);

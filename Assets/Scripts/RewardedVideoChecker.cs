@@ -38,7 +38,7 @@ public class RewardedVideoChecker : MonoBehaviour
     
     public void GiveReward()
     {
-        onRewardedVideoFinishedActinons();
+        onRewardedVideoFinishedActions();
         // Clearing both flags before ExecuteRewardedCode makes each finished video grant once,
         // since Update would otherwise call GiveReward every frame.
         PlayerPrefs.SetString("RewardedVideoFinished", "no"); PlayerPrefs.SetString("RewardedShown", "no");
@@ -50,10 +50,10 @@ public class RewardedVideoChecker : MonoBehaviour
         rewardedNotAvailableDlg.SetActive(true);
         // Cleared so the dialog opens once per failed close.
         PlayerPrefs.SetString("RewardedNotShown", "no");
-        onRewardedVideoFinishedActinons();
+        onRewardedVideoFinishedActions();
     }
     
-    private void onRewardedVideoFinishedActinons()
+    private void onRewardedVideoFinishedActions()
     {
         PlayerPrefs.SetString("ActiveRewardedButton", "no");
         getMoreCoinsButton.SetActive(false);

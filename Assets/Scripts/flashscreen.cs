@@ -11,7 +11,7 @@ public class flashscreen : MonoBehaviour
     public float speed;
     float wait;
     public Text[] _text;
-    Color text;
+    Color textColor;
     float temptext;
     // Start is called before the first frame update
     void Start()
@@ -22,7 +22,7 @@ public class flashscreen : MonoBehaviour
         }
         for (int i = 0; i < _text.Length; i++)
         {
-            text = _text[i].color;
+            textColor = _text[i].color;
         }
         wait = speed* 0f;
         StartCoroutine(wait22());
@@ -52,9 +52,9 @@ public class flashscreen : MonoBehaviour
         {
             if (_text[j].color.a >= 0f)
             {
-                temptext = text.a;
-                text.a -= 0.01f;
-                _text[j].color = text;
+                temptext = textColor.a;
+                textColor.a -= 0.01f;
+                _text[j].color = textColor;
                 yield return new WaitForSeconds(wait);
                 if (j == _text.Length - 1) StartCoroutine(wait2());
 

@@ -14,7 +14,7 @@ public class flashscreen1 : MonoBehaviour {
 	public float speed;
 	float wait;
     public Text[] _text;
-    Color text;
+    Color textColor;
     float temptext;
 	// Use this for initialization
 	void Start () {
@@ -26,7 +26,7 @@ public class flashscreen1 : MonoBehaviour {
 		}
         for (int i = 0; i < _text.Length; i++)
         {
-            text = _text[i].color;
+            textColor = _text[i].color;
 
         }
 
@@ -53,9 +53,9 @@ public class flashscreen1 : MonoBehaviour {
         {
             if (_text[i].color.a <= 1)
             {
-                temptext = text.a;
-                text.a += 0.01f;
-                _text[i].color = text;
+                temptext = textColor.a;
+                textColor.a += 0.01f;
+                _text[i].color = textColor;
                 yield return new WaitForSeconds(wait);
 
                 if (i == _text.Length - 1) StartCoroutine(wait2());

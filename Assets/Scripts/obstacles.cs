@@ -7,11 +7,11 @@ using UnityEngine.SceneManagement;
 public class obstacles : MonoBehaviour {
 
    public Vector3 _force;
-   bool flag;
+   bool canSmash;
 
 	 public Text countext;
 	  public GameObject levelcomplete;
-	  static int barrircount;
+	  static int barriercount;
 	  static int conescount;
 	  static int streetlightscount;
 	  static int trashcancount;
@@ -26,10 +26,10 @@ public class obstacles : MonoBehaviour {
     // Use this for initialization
     void Start () 
 	{
-	  flag=true;
+	  canSmash=true;
 	  conescount=0;
 	  streetlightscount=0;
-	  barrircount=0;
+	  barriercount=0;
 	  trashcancount=0;
 	  treescount=0;
 	  phoneboothcount=0;
@@ -51,12 +51,12 @@ public class obstacles : MonoBehaviour {
 	{
          if (col.gameObject.tag == "Player")
 		 {
-			  if(flag)
-			  {flag=false;
+			  if(canSmash)
+			  {canSmash=false;
 			    if(this.gameObject.tag=="barrier")
 				{
-				 barrircount++;
-				 countext.text="Barrier :" + barrircount.ToString();
+				 barriercount++;
+				 countext.text="Barrier :" + barriercount.ToString();
 				}
                 if(this.gameObject.tag=="cones")
 				{
@@ -125,7 +125,7 @@ public class obstacles : MonoBehaviour {
         IEnumerator wait1()
 		{
 			yield return new WaitForSeconds(0.7f);
-			flag=true;
+			canSmash=true;
 		} 
 	void levelsscenario()
 	{
@@ -133,7 +133,7 @@ public class obstacles : MonoBehaviour {
                // level1
      if(PlayerPrefs.GetInt("LevelNo")==1)
 	 {
-		 if(cars.carcount>=4 && barrircount>=3 && streetlightscount>=4)
+		 if(cars.carcount>=4 && barriercount>=3 && streetlightscount>=4)
 		   {
 				   levelcomplete.SetActive(true);
 		   }
@@ -193,7 +193,7 @@ public class obstacles : MonoBehaviour {
              // level8
         if(PlayerPrefs.GetInt("LevelNo")==8)
 	 {
-		 if(phoneboothcount >=6 && conescount >= 12 && barrircount >= 6)
+		 if(phoneboothcount >=6 && conescount >= 12 && barriercount >= 6)
 		   {
 				   levelcomplete.SetActive(true);
 		   }
@@ -209,7 +209,7 @@ public class obstacles : MonoBehaviour {
             // level10
        if(PlayerPrefs.GetInt("LevelNo")==10)
 	 {
-		 if(trashcancount>=7 && phoneboothcount >=5 && barrircount >=9)
+		 if(trashcancount>=7 && phoneboothcount >=5 && barriercount >=9)
 		   {
 				   levelcomplete.SetActive(true);
 		   }
@@ -226,7 +226,7 @@ public class obstacles : MonoBehaviour {
            // level12
        if(PlayerPrefs.GetInt("LevelNo")==12)
 	 {
-		 if(barrircount>=10 && signalscount >=4 && trashcancount >=8)
+		 if(barriercount>=10 && signalscount >=4 && trashcancount >=8)
 		   {
 				   levelcomplete.SetActive(true);
 		   }
