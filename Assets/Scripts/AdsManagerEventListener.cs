@@ -14,11 +14,10 @@ public class AdsManagerEventListener : MonoBehaviour
 	private AdsManager adsManager;
 	private void OnEnable()
 	{
-		System.Type adsType = typeof(AdsManager);
       try {
           // FindObjectOfType returns an active AdsManager or null; a null result is only logged,
           // and subscription still goes ahead.
-          adsManager = FindObjectOfType(adsType) as AdsManager;
+          adsManager = FindObjectOfType(typeof(AdsManager)) as AdsManager;
           if (adsManager == null) {
             Debug.LogWarning("AdsManager not initialized.");
           }

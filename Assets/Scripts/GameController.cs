@@ -13,9 +13,7 @@ public class GameController : MonoBehaviour
     void Start()
     {Time.timeScale=1;
      levelnumber=PlayerPrefs.GetInt("LevelNo");
-     loadings=loadings.GetComponent<LevelLoader>();
 		 PlayerPrefs.SetInt("asd",0);
-     _Animator.GetComponent<Animator>();
 	   instructiondlg.SetActive(true);
      setGamePlaySound();
     }

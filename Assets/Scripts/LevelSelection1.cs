@@ -9,10 +9,7 @@ public class LevelSelection1 : MonoBehaviour
 		
 	void Start()
 	{
-		  loadings=loadings.GetComponent<LevelLoader>();
-			PlayerPrefs.GetInt("LevelNo");
 			int unlockedLevels=PlayerPrefs.GetInt("UnlockLevels");
-			int unlockabvel1=PlayerPrefs.GetInt("UnlockLevels");
 			lastno=unlockedLevels;         
 			
 			if(unlockedLevels==0)

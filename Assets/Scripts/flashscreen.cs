@@ -7,12 +7,10 @@ public class flashscreen : MonoBehaviour
 {
     public Image[] _image;
     Color _color;
-    float tempcolor;
     public float speed;
     float wait;
     public Text[] _text;
     Color textColor;
-    float temptext;
     // Start is called before the first frame update
     void Start()
     {
@@ -36,7 +34,6 @@ public class flashscreen : MonoBehaviour
         {
             if (_image[j].color.a >= 0f)
             {
-                tempcolor = _color.a;
                 _color.a -= 0.01f;
                 _image[j].color = _color;
                 yield return new WaitForSeconds(wait);
@@ -52,7 +49,6 @@ public class flashscreen : MonoBehaviour
         {
             if (_text[j].color.a >= 0f)
             {
-                temptext = textColor.a;
                 textColor.a -= 0.01f;
                 _text[j].color = textColor;
                 yield return new WaitForSeconds(wait);

@@ -10,12 +10,10 @@ public class flashscreen1 : MonoBehaviour {
 
 	public Image[] _image;
 	Color _color;
-	float tempcolor;
 	public float speed;
 	float wait;
     public Text[] _text;
     Color textColor;
-    float temptext;
 	// Use this for initialization
 	void Start () {
 		for(int i=0;i<_image.Length;i++){
@@ -38,7 +36,6 @@ public class flashscreen1 : MonoBehaviour {
 	IEnumerator wait1(){
 		for(int i=0;i<_image.Length;i++){
 			if (_image[i].color.a <= 1){
-				tempcolor = _color.a;
 				_color.a += 0.01f;
 				_image [i].color = _color;
 				yield return new WaitForSeconds (wait);
@@ -53,7 +50,6 @@ public class flashscreen1 : MonoBehaviour {
         {
             if (_text[i].color.a <= 1)
             {
-                temptext = textColor.a;
                 textColor.a += 0.01f;
                 _text[i].color = textColor;
                 yield return new WaitForSeconds(wait);

@@ -129,7 +129,6 @@ public class obstacles : MonoBehaviour {
 		} 
 	void levelsscenario()
 	{
-	  int lvlchk=PlayerPrefs.GetInt("LevelNo");
                // level1
      if(PlayerPrefs.GetInt("LevelNo")==1)
 	 {
