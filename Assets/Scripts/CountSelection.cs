@@ -104,7 +104,7 @@ public class CountSelection : MonoBehaviour
             }
             if (carcount >= 2 && conescount >= 2 && signalpolecount >= 2)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 2)
@@ -123,7 +123,7 @@ public class CountSelection : MonoBehaviour
             }
             if (roadsignscount >= 3 && electricalpolecount >= 2 && phoneboothcount >= 3)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 3)
@@ -142,7 +142,7 @@ public class CountSelection : MonoBehaviour
             }
             if (trashcancount >= 2 && electricalpolecount >= 4 && roadbarriercount >= 2)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 4)
@@ -162,7 +162,7 @@ public class CountSelection : MonoBehaviour
             }
             if (signalpolecount >= 4 && carcount >= 4 && phoneboothcount >= 4)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 5)
@@ -181,7 +181,7 @@ public class CountSelection : MonoBehaviour
             }
             if (roadsignscount >= 4 && conescount >= 3 && dumpstercount >= 4)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 6)
@@ -200,7 +200,7 @@ public class CountSelection : MonoBehaviour
             }
             if (signalpolecount >= 5 && billboardcount >= 2 && phoneboothcount >= 3)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 7)
@@ -219,7 +219,7 @@ public class CountSelection : MonoBehaviour
             }
             if (roadbarriercount >= 6 && electricalpolecount >= 6 && conescount >= 6)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 8)
@@ -238,7 +238,7 @@ public class CountSelection : MonoBehaviour
             }
             if (dumpstercount >= 6 && carcount >= 5 && billboardcount >= 4)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 9)
@@ -257,7 +257,7 @@ public class CountSelection : MonoBehaviour
             }
             if (roadbarriercount >= 7 && roadsignscount >= 8 && conescount >= 8)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }if (PlayerPrefs.GetInt("LevelNo") == 10)
         {
@@ -275,7 +275,7 @@ public class CountSelection : MonoBehaviour
             }
             if (dumpstercount >= 5 && electricalpolecount >= 8 && carcount >= 7)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 11)
@@ -294,7 +294,7 @@ public class CountSelection : MonoBehaviour
             }
             if (phoneboothcount >= 5 && conescount >= 10 && signalpolecount >= 6)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }if (PlayerPrefs.GetInt("LevelNo") == 12)
         {
@@ -312,7 +312,7 @@ public class CountSelection : MonoBehaviour
             }
             if (carcount >= 8 && roadsignscount >= 10 && trashcancount >= 8)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 13)
@@ -331,7 +331,7 @@ public class CountSelection : MonoBehaviour
             }
             if (roadbarriercount >= 8 && carcount >= 8 && billboardcount >= 4)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 14)
@@ -350,7 +350,7 @@ public class CountSelection : MonoBehaviour
             }
             if (electricalpolecount >= 10 && trashcancount >= 10 && phoneboothcount >= 5)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
         if (PlayerPrefs.GetInt("LevelNo") == 15)
@@ -369,7 +369,7 @@ public class CountSelection : MonoBehaviour
             }
             if (carcount >= 10 && roadsignscount >= 10 && roadbarriercount >= 8)
             {
-                StartCoroutine(wait());
+                StartCoroutine(completeLevel());
             }
         }
     }
@@ -612,7 +612,7 @@ public class CountSelection : MonoBehaviour
             dialogueText[2].text = (roadbarriercount + "/" + 8).ToString();
         }
     }
-    IEnumerator wait()
+    IEnumerator completeLevel()
     {
         yield return new WaitForSeconds(1f);
         levelComplete.SetActive(true);

@@ -29,7 +29,7 @@ public class Personrun : MonoBehaviour
                 {
                     SoundManager.Instance.deathvoice();
                 }
-                StartCoroutine(wait());
+                StartCoroutine(vanish());
          }
     }
         void Update ()
@@ -54,7 +54,7 @@ public class Personrun : MonoBehaviour
 		}
        
     }
-	 IEnumerator wait()
+	 IEnumerator vanish()
      {  
         yield return new WaitForSeconds(0.2f);
         player.transform.GetComponent<Animator>().SetBool("attack", false);

@@ -18,11 +18,11 @@ public class deathpersonoff : MonoBehaviour {
         player.transform.GetComponent<Animator>().SetBool("personattack", true);
         secondcamera.SetActive(true);
         maincamera1.SetActive(false);
-        StartCoroutine(wait());
+        StartCoroutine(dropBody());
         
 
 	}
-    IEnumerator wait()
+    IEnumerator dropBody()
     {
         yield return new WaitForSeconds(2f);
         player.transform.GetComponent<Animator>().SetBool("personattack", false);
@@ -30,9 +30,9 @@ public class deathpersonoff : MonoBehaviour {
         GetComponent<Rigidbody>().isKinematic=false;
         secondcamera.SetActive(false);
         maincamera1.SetActive(true);
-        StartCoroutine(wait2());
+        StartCoroutine(removeBody());
     }
-    IEnumerator wait2()
+    IEnumerator removeBody()
     {
         yield return new WaitForSeconds(2f);
         gameObject.SetActive(false);

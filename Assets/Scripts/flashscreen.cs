@@ -23,11 +23,11 @@ public class flashscreen : MonoBehaviour
             textColor = _text[i].color;
         }
         wait = speed* 0f;
-        StartCoroutine(wait22());
-        StartCoroutine(wait2());
+        StartCoroutine(fadeOutImages());
+        StartCoroutine(fadeOutTexts());
         
     }
-    IEnumerator wait22()
+    IEnumerator fadeOutImages()
     {
 
         for (int j = 0; j < _image.Length; j++)
@@ -37,12 +37,12 @@ public class flashscreen : MonoBehaviour
                 _color.a -= 0.01f;
                 _image[j].color = _color;
                 yield return new WaitForSeconds(wait);
-                if (j == _image.Length - 1) StartCoroutine(wait22());
+                if (j == _image.Length - 1) StartCoroutine(fadeOutImages());
                 
             }
         }
     }
-    IEnumerator wait2()
+    IEnumerator fadeOutTexts()
     {
 
         for (int j = 0; j < _text.Length; j++)
@@ -52,7 +52,7 @@ public class flashscreen : MonoBehaviour
                 textColor.a -= 0.01f;
                 _text[j].color = textColor;
                 yield return new WaitForSeconds(wait);
-                if (j == _text.Length - 1) StartCoroutine(wait2());
+                if (j == _text.Length - 1) StartCoroutine(fadeOutTexts());
 
             }
         }

@@ -30,21 +30,21 @@ public class flashscreen1 : MonoBehaviour {
 
         // Always zero, so each WaitForSeconds(wait) only defers the next step to a later frame.
         wait = speed * 0f;
-        StartCoroutine (wait1 ());
-		StartCoroutine (wait2 ());
+        StartCoroutine (fadeInImages());
+		StartCoroutine (fadeInTexts());
 	}
-	IEnumerator wait1(){
+	IEnumerator fadeInImages(){
 		for(int i=0;i<_image.Length;i++){
 			if (_image[i].color.a <= 1){
 				_color.a += 0.01f;
 				_image [i].color = _color;
 				yield return new WaitForSeconds (wait);
 
-				if (i == _image.Length - 1) StartCoroutine (wait1 ());
+				if (i == _image.Length - 1) StartCoroutine (fadeInImages());
 			}
 		}
 	}
-    IEnumerator wait2()
+    IEnumerator fadeInTexts()
     {
         for (int i = 0; i < _text.Length; i++)
         {
@@ -54,7 +54,7 @@ public class flashscreen1 : MonoBehaviour {
                 _text[i].color = textColor;
                 yield return new WaitForSeconds(wait);
 
-                if (i == _text.Length - 1) StartCoroutine(wait2());
+                if (i == _text.Length - 1) StartCoroutine(fadeInTexts());
             }
         }
     }

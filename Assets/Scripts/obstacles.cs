@@ -111,18 +111,18 @@ public class obstacles : MonoBehaviour {
 				 GetComponent<Rigidbody>().isKinematic = false;
 				 GetComponent<Rigidbody>().AddForce(_force);
 				 col.transform.GetComponent<Animator>().SetBool("attack",true);
-				 StartCoroutine(wait(col.transform));
+				 StartCoroutine(endAttack(col.transform));
 			  }
 			
            }
         }
-         IEnumerator wait(Transform col)
+         IEnumerator endAttack(Transform player)
 		{
 			yield return new WaitForSeconds(2);
-			col.transform.GetComponent<Animator>().SetBool("attack",false);
-			StartCoroutine(wait1());
+			player.GetComponent<Animator>().SetBool("attack",false);
+			StartCoroutine(rearm());
 		}
-        IEnumerator wait1()
+        IEnumerator rearm()
 		{
 			yield return new WaitForSeconds(0.7f);
 			canSmash=true;

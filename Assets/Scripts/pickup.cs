@@ -45,17 +45,17 @@ public class pickup : MonoBehaviour
                     SoundManager.Instance.hitingsound();
                 }
                 pickup.Bonus += Value;
-                StartCoroutine(wait1(Obj.transform));
+                StartCoroutine(endAttack(Obj.transform));
             }
         }
     }
-    IEnumerator wait1(Transform Obj)
+    IEnumerator endAttack(Transform player)
     {
         yield return new WaitForSeconds(1);
-        Obj.transform.GetComponent<Animator>().SetBool("attack", false);
-        StartCoroutine(wait2());
+        player.GetComponent<Animator>().SetBool("attack", false);
+        StartCoroutine(rearm());
     }
-    IEnumerator wait2()
+    IEnumerator rearm()
     {
         yield return new WaitForSeconds(2);
         blast = false;
