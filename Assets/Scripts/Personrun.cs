@@ -39,13 +39,13 @@ public class Personrun : MonoBehaviour
 			 float distance=Vector3.Distance(player.transform.position,this.transform.position);
 			if(distance<15f)
 			  {
-			      this.transform.gameObject.GetComponent<splineMove>().speed=5;
+			      GetComponent<splineMove>().speed=5;
                 _Animator.SetBool("walk",false);
                 _Animator.SetBool("run",true);
               }
             else if(distance>15)
 			{
-                    this.transform.GetComponent<splineMove>().speed=2;
+                    GetComponent<splineMove>().speed=2;
                  _Animator.SetBool("run",false);
                 _Animator.SetBool("walk",true);
 				
